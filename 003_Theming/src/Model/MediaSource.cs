@@ -1,0 +1,40 @@
+using Newtonsoft.Json;
+using Theming.Model.JsonConversion;
+
+namespace Theming.Model
+{
+	/// <summary>
+	/// Serialized through its string form, which is SourcePath.
+	/// </summary>
+	[JsonConverter(typeof(ToStringJsonSerializerConverter))]
+    public class MediaSource : IMediaSource
+    {
+        public string SourcePath { get; set; }
+
+        public MediaSource(string sourcePath)
+        {
+            SourcePath = sourcePath;
+        }
+
+        /// <summary>
+        /// Lets a plain path string be used wherever a MediaSource is expected.
+        /// </summary>
+        public static implicit operator MediaSource(string inputString)
+        {
+            var newAssetSource = new MediaSource(inputString);
+            return newAssetSource;
+        }
+
+        /// <summary>
+        /// Returns SourcePath through ToString; converting a null MediaSource throws.
+        /// </summary>
+        public static explicit operator string(MediaSource mediaSource)
+        {
+            return mediaSource.ToString();
+        }
+        public override string ToString()
+        {
+            return this.SourcePath;
+        }
+    }
+}
