@@ -7,7 +7,7 @@ namespace ObsaDex.ExtensibilityFramework.Camtasia
     public interface IFeatureSwitchAppContext : IAppContext
     {
         bool IsFeatureEnabled(string featureName);
-        void RegisterFeature(string featureName, bool enabled);
+        void RegisterFeature(string featureName, bool defaultRegistrationValue);
         void OverrideEnabledState(string featureName, bool enabled);
         void ClearOverride(string featureName);
         bool IsEnabledStateOverridden(string featureName);
