@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Input;
 using ObsaDex.ExtensibilityFramework;
 using ObsaDex.ExtensibilityFramework.Camtasia;
-using ObsaDex.ExtensibilityFramework.Camtasia.MenuExtensibility;
 using Theming.Model;
 using Theming.PickerControl;
 

@@ -10,8 +10,6 @@ using SystemWrapper.Microsoft.Win32;
 using ObsaDex.ExtensibilityFramework;
 using ObsaDex.ExtensibilityFramework.Camtasia;
 using ObsaDex.ExtensibilityFramework.Camtasia.AppContexts;
-using ObsaDex.ExtensibilityFramework.Camtasia.Features;
-using ObsaDex.ExtensibilityFramework.Features;
 using Theming.Model;
 using Theming.Model.JsonConversion;
 using Theming.OnboardingSplashPage;

@@ -129,6 +129,20 @@ namespace Theming.Model
     }
 
     /// <summary>
+    /// Non-generic base of <see cref="IThemeResource{T}" />.
+    /// </summary>
+    public interface IThemeResource
+    {
+    }
+
+    /// <summary>
+    /// Non-generic base of <see cref="IThemeSettings{T}" />, so settings of every type share one list.
+    /// </summary>
+    public interface IThemeSettings
+    {
+    }
+
+    /// <summary>
     /// Interface to represent a generic ThemeResource, to be stored on the Theme.
     /// </summary>
     /// <typeparam name="T"> The generic type of the specified <see cref="ThemeResource{T}" />. </typeparam>
