@@ -25,6 +25,10 @@ namespace CSRenderLibInterop
 			// result is ignored, so a thread already in another apartment goes on without one.
 			CoInitializeEx(IntPtr.Zero, COINIT_APARTMENTTHREADED);
 			CreateDelegates();
+			_actualPreviewService = CSRenderLib.PreviewServiceManager.Create(_rendererType, _useHardwareDecoding);
+			_actualPreviewService->SetCallbacks(Marshal.GetFunctionPointerForDelegate(_receivedVideoFrameMessageDelegate),
+				Marshal.GetFunctionPointerForDelegate(_receivedSharedPlayHeadDataMessageDelegate),
+				Marshal.GetFunctionPointerForDelegate(_receivedSharedPlayStateMessageDelegate));
 		}
 
 		public void Dispose()
@@ -129,6 +133,11 @@ namespace CSRenderLibInterop
 			_receivedSharedPlayStateMessageDelegate = new ReceivedSharedPlayStateMessageDelegate(ReceivedSharedPlayStateMessageHandler);
 
 			_receivedVideoFrameEventArgs = new ReceivedVideoFrameEventArgs();
+		}
+
+		private void ClearCallbacks()
+		{
+			_actualPreviewService->ClearCallbacks();
 		}
 
 		private void ReceivedVideoFrameMessageHandler(Gdiplus.Bitmap* bitmap, long time)

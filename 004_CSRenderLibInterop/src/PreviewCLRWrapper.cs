@@ -38,7 +38,7 @@ namespace CSRenderLibInterop
 		private ReceivedSharedPlayStateMessageDelegate _receivedSharedPlayStateMessageDelegate;
 
 		/// <summary>
-		/// Stored from the constructor; nothing in these files reads it.
+		/// Stored from the constructor, which creates the engine from them.
 		/// </summary>
 		private int _rendererType;
 		private bool _useHardwareDecoding;
