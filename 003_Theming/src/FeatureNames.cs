@@ -1,6 +1,6 @@
 namespace Theming
 {
-    static class FeatureNames
+    public static class FeatureNames
     {
         /// <summary>
         /// Colors, Fonts and ApplyThemes derive from this name; Logos, Preview and

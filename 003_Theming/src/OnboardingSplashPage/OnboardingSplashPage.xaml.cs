@@ -12,7 +12,7 @@ namespace Theming.OnboardingSplashPage
     public partial class OnboardingSplashPage : Grid
     {
         /// <summary>
-        /// Loads the empty grid markup; any content comes from elsewhere.
+        /// Loads the onboarding text and the button that hides the page.
         /// </summary>
         public OnboardingSplashPage()
         {

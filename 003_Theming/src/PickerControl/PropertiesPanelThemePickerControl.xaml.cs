@@ -9,7 +9,7 @@ namespace Theming.PickerControl
     public partial class PropertiesPanelThemePickerControl : UserControl
     {
         /// <summary>
-        /// Host control for the properties-panel picker. Its content is not defined in this XAML.
+        /// Host control for the properties-panel picker, shown while the view model asks for it.
         /// </summary>
         public PropertiesPanelThemePickerControl()
         {
