@@ -81,7 +81,7 @@ namespace ThemingHost
             {
                 propertiesPanel.Children.Add(new FeatureSwitchableBorder
                 {
-                    FeatureName = "Theming-Release.ApplyThemes",
+                    FeatureName = Theming.FeatureNames.ApplyThemes,
                     EnabledUIElement = panelChildModule.GetFrameworkElement(),
                     FeatureSwitchAppContext = featureSwitchAppContext
                 });
