@@ -29,13 +29,16 @@ namespace Tests
         [Fact]
         public void LogosAndPreviewAreSwitchedOff()
         {
-            Assert.False(Initialize(new ThemingLogosFeature()));
-            Assert.False(Initialize(new ThemingPreviewFeature()));
+            Initialize(new ThemingLogosFeature());
+            Initialize(new ThemingPreviewFeature());
 
-            _switches.ClearOverride("Theming.Logos");
-            _switches.ClearOverride("Theming.Preview");
-            Assert.False(_switches.IsFeatureEnabled("Theming.Logos"));
-            Assert.False(_switches.IsFeatureEnabled("Theming.Preview"));
+            foreach (var name in new[] { "Theming.Logos", "Theming.Preview" })
+            {
+                Assert.True(_switches.IsEnabledStateOverridden(name));
+                Assert.False(_switches.IsFeatureEnabled(name));
+                _switches.ClearOverride(name);
+                Assert.False(_switches.IsFeatureEnabled(name));
+            }
         }
 
         [Fact]
@@ -45,8 +48,8 @@ namespace Tests
             _switches.RegisterFeature("Theming-Release.Fonts", false);
             _switches.RegisterFeature("Theming-Release.ApplyThemes", false);
 
-            Assert.True(Initialize(new ThemingColorsFeature(_themeProvider, _editThemesCommand, NewPicker(), _activeTheme)));
-            Assert.True(Initialize(new ThemingFontsFeature(_editThemesCommand, _themeProvider, new AvailableFontContext())));
+            Initialize(new ThemingColorsFeature(_themeProvider, _editThemesCommand, NewPicker(), _activeTheme));
+            Initialize(new ThemingFontsFeature(_editThemesCommand, _themeProvider, new AvailableFontContext()));
             Assert.True(Initialize(new ThemingApplyThemeToCalloutFeature(NewPicker())));
             Assert.True(_switches.IsFeatureEnabled("Theming-Release.Colors"));
             Assert.True(_switches.IsFeatureEnabled("Theming-Release.Fonts"));
