@@ -97,6 +97,7 @@ namespace Theming.ViewModels
                 if (ThemeResource.Value.FontName != fontEnglishName)
                 {
                     ThemeResource = _theme.UpdateResource(new ThemeTextAttributeList { FontName = fontEnglishName }, ThemeResource.Name);
+                    NotifyFontChanged();
                 }
             }
         }
@@ -166,7 +167,7 @@ namespace Theming.ViewModels
             if (ThemeResource != null)
             {
                 ThemeResource = _theme.UpdateResource(newThemeTextAttributeList, ThemeResource.Name);
-                // Raised again even when the setter already notified; this is harmless.
+                // UpdateResource returns the same resource, so the setter does not notify.
                 NotifyFontChanged();
             }
             else
@@ -202,6 +203,7 @@ namespace Theming.ViewModels
 
         private void NotifyFontChanged()
         {
+            OnPropertyChanged(nameof(FontFamily));
             OnPropertyChanged(nameof(IsFontMissing));
             OnPropertyChanged(nameof(HasValidFontFamily));
             OnPropertyChanged(nameof(MissingFontErrorMessage));

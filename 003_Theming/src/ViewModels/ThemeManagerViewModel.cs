@@ -113,9 +113,9 @@ namespace Theming.ViewModels
 		{
 			// Reloading throws away unsaved edits. The active theme is then matched again by Id,
 			// because the reload replaces the theme instances.
+			var activeThemeId = _activeThemeViewModel.ActiveTheme?.Id;
 			_themeProvider.LoadThemesFromRepository();
 			
-			var activeThemeId = _activeThemeViewModel.ActiveTheme?.Id;
 			// If the previously active theme no longer exists after the reload, or none was
 			// active, ActiveTheme becomes null.
 			_activeThemeViewModel.ActiveTheme = _themeProvider.GetAll().FirstOrDefault(t => t.Id == activeThemeId);
