@@ -22,9 +22,9 @@ namespace WPFCommonViewModel
                 // Only an explicit Dispose restores the pointer; finalization leaves it unchanged.
                 if (disposing)
                 {
-                    // Disposes and clears whatever cursor is current at that moment, which may not
-                    // be the one passed in.
-                    Mouse.OverrideCursor?.Dispose();
+                    // Clears whatever cursor is current at that moment, which may not be the one
+                    // passed in. The cursor is not disposed: it belongs to the caller, and may be a
+                    // shared built-in one such as the wait cursor.
                     Mouse.OverrideCursor = null;
                 }
 
