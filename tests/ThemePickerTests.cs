@@ -68,10 +68,19 @@ namespace Tests
             Assert.Same(_second, picker.SelectedItem.Theme);
             Assert.Equal(new[] { false, true }, picker.AvailableThemeMenuItems.Where(item => item.IsCheckable).Select(item => item.IsChecked));
 
+            // Set elsewhere, as the theme manager's Cancel does: the check mark follows.
+            _activeTheme.ActiveTheme = _first;
+            Assert.Equal(new[] { true, false }, picker.AvailableThemeMenuItems.Where(item => item.IsCheckable).Select(item => item.IsChecked));
+            _activeTheme.ActiveTheme = _second;
+
             _themeProvider.RemoveTheme(_second);
 
             Assert.Same(_first, _activeTheme.ActiveTheme);
             Assert.Same(_first, picker.SelectedItem.Theme);
+
+            _themeProvider.RemoveTheme(_first);
+
+            Assert.Null(_activeTheme.ActiveTheme);
         }
 
         [Fact]

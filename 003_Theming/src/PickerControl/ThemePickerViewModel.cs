@@ -71,8 +71,12 @@ namespace Theming.PickerControl
 
             _activeTheme = activeTheme;
             // The getter reads the active theme, so a change there must be re-announced as a
-            // SelectedItem change.
-            _activeTheme.ActiveThemeHasChanged += (_, __) => OnPropertyChanged(nameof(SelectedItem));
+            // SelectedItem change, and passed to the setter so the checkmarks follow it.
+            _activeTheme.ActiveThemeHasChanged += (_, __) =>
+            {
+                SelectedItem = SelectedItem;
+                OnPropertyChanged(nameof(SelectedItem));
+            };
             ThemeProvider = themeProvider;
             ThemeProvider.ThemeListUpdated += _themeProvider_ThemeListUpdated;
 
@@ -137,9 +141,9 @@ namespace Theming.PickerControl
             {
                 if (availableMenuItem.IsCheckable)
                 {
-                    // Every checkable item is a theme item, so Theme is non-null here;
-                    // _selectedItem must also carry a theme.
-                    availableMenuItem.IsChecked = availableMenuItem.Theme.Id == _selectedItem.Theme.Id;
+                    // Every checkable item is a theme item, so Theme is non-null here; a selection
+                    // without a theme, as when the active theme is not listed, checks none.
+                    availableMenuItem.IsChecked = availableMenuItem.Theme.Id == _selectedItem?.Theme?.Id;
                 }
             }
         }
@@ -183,11 +187,10 @@ namespace Theming.PickerControl
                 });
             }
 
-            // Moves the active theme when it was removed; First() throws if the provider returns
-            // no themes.
+            // Moves the active theme when it was removed; with no themes left there is none.
             if (_activeTheme.ActiveTheme != null && !AvailableThemeMenuItems.Any(at => at.Theme == _activeTheme.ActiveTheme))
             {
-                _activeTheme.ActiveTheme = AvailableThemeMenuItems.First().Theme;
+                _activeTheme.ActiveTheme = AvailableThemeMenuItems.FirstOrDefault()?.Theme;
             }
 
             HandleThemeChanges();

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace Theming.PickerControl
 {
@@ -11,6 +12,7 @@ namespace Theming.PickerControl
         public ThemePickerWithoutVMContainerException() {}
         public ThemePickerWithoutVMContainerException( string message ) : base( message ) {}
         public ThemePickerWithoutVMContainerException( string message, Exception innerException ) : base( message, innerException ) {}
+        protected ThemePickerWithoutVMContainerException( SerializationInfo info, StreamingContext context ) : base( info, context ) {}
 
         /// <summary>
         /// Message followed by stack trace, without type name or inner exception.

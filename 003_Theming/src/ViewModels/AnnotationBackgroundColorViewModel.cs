@@ -107,7 +107,7 @@ namespace Theming.ViewModels
         }
 
         /// <summary>
-        /// If GetTags returns null, the previous theme's tag is kept.
+        /// If GetTags returns null, the theme has no tag.
         /// </summary>
         private void AssignAnnotationBackgroundColorTag()
         {
@@ -116,6 +116,10 @@ namespace Theming.ViewModels
             if (tags != null)
             {
                 _annotationBackgroundColorTag = tags.FirstOrDefault(t => t.Tag == "annotationBackgroundColor");
+            }
+            else
+            {
+                _annotationBackgroundColorTag = null;
             }
         }
 
@@ -140,6 +144,7 @@ namespace Theming.ViewModels
 
             if (colorResources == null)
             {
+                OnPropertyChanged(nameof(IsEnabled));
                 return;
             }
 

@@ -38,6 +38,7 @@ namespace Theming.ViewModels
 			Name = name;
 			this._theme = theme;
 			this._themeResource = themeResource;
+			this._color = themeResource?.Value ?? default(Color);
 			this._colorGenerator = colorGenerator;
 		}
 
