@@ -84,6 +84,24 @@ namespace Tests
             Assert.False(_preview.IsRunning());
         }
 
+        [Fact]
+        public void DisposingStopsTheEngineCallingBack()
+        {
+            _preview.ReceivedVideoFrameMessage += (_, e) =>
+            {
+                _frames.Add(e.Time);
+                if (e.Time == 300)
+                {
+                    _preview.Dispose();
+                }
+            };
+
+            _preview.Play();
+
+            Assert.Equal(new long[] { 0, 100, 200, 300 }, _frames);
+            Assert.Equal(new[] { true }, _playStates);
+        }
+
         public void Dispose()
         {
             _preview.Dispose();

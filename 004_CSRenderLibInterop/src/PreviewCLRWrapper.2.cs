@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Threading;
 using WPFCSRenderLib.Interfaces;
 
 namespace CSRenderLibInterop
@@ -21,9 +22,9 @@ namespace CSRenderLibInterop
 			_rendererType = rendererType;
 			_useHardwareDecoding = useHardwareDecoding;
 
-			// The engine needs a single-threaded COM apartment on the constructing thread; the
-			// result is ignored, so a thread already in another apartment goes on without one.
-			CoInitializeEx(IntPtr.Zero, COINIT_APARTMENTTHREADED);
+			// The engine needs a single-threaded COM apartment on the constructing thread. Only a
+			// successful call (S_OK or S_FALSE) is balanced later, on this same thread.
+			_comInitializedThread = CoInitializeEx(IntPtr.Zero, COINIT_APARTMENTTHREADED) >= 0 ? Thread.CurrentThread : null;
 			CreateDelegates();
 			_actualPreviewService = CSRenderLib.PreviewServiceManager.Create(_rendererType, _useHardwareDecoding);
 			_actualPreviewService->SetCallbacks(Marshal.GetFunctionPointerForDelegate(_receivedVideoFrameMessageDelegate),
@@ -105,17 +106,14 @@ namespace CSRenderLibInterop
 
 		protected virtual void Dispose(bool disposing)
 		{
-			if (disposing)
+			// The engine must stop calling back before the delegates can be collected.
+			ClearCallbacks();
+			// Balances the constructor's CoInitializeEx once, and only on the thread that made it;
+			// the finalizer never uninitializes COM, since finalizers run on another thread.
+			if (disposing && _comInitializedThread == Thread.CurrentThread)
 			{
-				// Balances the constructor's CoInitializeEx, so Dispose must run on that same
-				// thread and only once.
 				CoUninitialize();
-			}
-			else
-			{
-				// Only the finalizer path clears callbacks; it never uninitializes COM, since
-				// finalizers run on another thread.
-				ClearCallbacks();
+				_comInitializedThread = null;
 			}
 		}
 

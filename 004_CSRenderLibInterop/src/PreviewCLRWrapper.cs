@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using WPFCSRenderLib.Interfaces;
 
 namespace CSRenderLibInterop
@@ -42,6 +43,11 @@ namespace CSRenderLibInterop
 		/// </summary>
 		private int _rendererType;
 		private bool _useHardwareDecoding;
+
+		/// <summary>
+		/// The thread whose COM initialization the wrapper must undo, or null when there is none.
+		/// </summary>
+		private Thread _comInitializedThread;
 	}
 
 }
