@@ -7,7 +7,7 @@ namespace ObsaDex.ExtensibilityFramework.Camtasia
     /// attribute of its own.
     /// </summary>
     [InheritedExport(typeof(IFeature))]
-    [FeatureMetadata("11.2.0.0")]
+    [FeatureMetadata(VersionConstants.CurrVersion)]
     public abstract class CamtasiaFeature : Feature
     { }
 }

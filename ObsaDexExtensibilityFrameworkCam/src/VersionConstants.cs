@@ -1,8 +1,7 @@
 namespace ObsaDex.ExtensibilityFramework.Camtasia
 {
     /// <summary>
-    /// CurrVersion must match the version string in the FeatureMetadata attribute on
-    /// CamtasiaFeature.
+    /// CurrVersion is the framework version in the FeatureMetadata attribute on CamtasiaFeature.
     /// </summary>
     internal static class VersionConstants
     {

@@ -11,18 +11,18 @@ namespace Theming
         public static Dictionary<string, string> ThemeFontResourceTagToUserLabels =
             new Dictionary<string, string>
             {
-                {"font-1", UserFacingStrings.IDS_Font_Label_Font_1},
-                {"font-2", UserFacingStrings.IDS_Font_Label_Font_2}
+                {ResourceAndTagNames.Font1, UserFacingStrings.IDS_Font_Label_Font_1},
+                {ResourceAndTagNames.Font2, UserFacingStrings.IDS_Font_Label_Font_2}
             };
 
         public static Dictionary<string, string> ThemeColorResourceTagToUserLabels =
             new Dictionary<string, string>
             {
-                {"foreground-1", UserFacingStrings.IDS_Color_Label_Foreground},
-                {"background-1", UserFacingStrings.IDS_Color_Label_BackgroundOne},
-                {"background-2", UserFacingStrings.IDS_Color_Label_BackgroundTwo},
-                {"accent-1", UserFacingStrings.IDS_Color_Label_AccentOne},
-                {"accent-2", UserFacingStrings.IDS_Color_Label_AccentTwo},
+                {ResourceAndTagNames.Foreground, UserFacingStrings.IDS_Color_Label_Foreground},
+                {ResourceAndTagNames.Background1, UserFacingStrings.IDS_Color_Label_BackgroundOne},
+                {ResourceAndTagNames.Background2, UserFacingStrings.IDS_Color_Label_BackgroundTwo},
+                {ResourceAndTagNames.Accent1, UserFacingStrings.IDS_Color_Label_AccentOne},
+                {ResourceAndTagNames.Accent2, UserFacingStrings.IDS_Color_Label_AccentTwo},
             };
 
     }

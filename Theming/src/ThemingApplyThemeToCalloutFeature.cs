@@ -10,7 +10,7 @@ namespace Theming
         /// <summary>
         /// Feature switch key; Initialize forces this switch on after registering it.
         /// </summary>
-        public override string Name => "Theming-Release.ApplyThemes";
+        public override string Name => FeatureNames.ApplyThemes;
         public override bool FeatureDefaultRegistrationValue => true;
 
         public ThemingApplyThemeToCalloutFeature(IThemePickerViewModel themePickerViewModel) : 

@@ -11,7 +11,7 @@ namespace Theming
         /// Feature switch key; Initialize forces this switch off regardless of the registered
         /// default.
         /// </summary>
-        public override string Name => "Theming.ApplyThemeToQuickProperties";
+        public override string Name => FeatureNames.ApplyThemeToQuickProperties;
         public override bool FeatureDefaultRegistrationValue => false;
 
         public ThemingApplyThemeToQuickPropertiesFeature(IThemePickerViewModel themePickerViewModel) : 

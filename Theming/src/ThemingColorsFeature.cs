@@ -23,7 +23,7 @@ namespace Theming
         private readonly IActiveTheme _activeTheme;
 
 
-        public string Name => "Theming-Release.Colors";
+        public string Name => FeatureNames.Colors;
 
 
         /// <summary>

@@ -33,7 +33,7 @@ namespace Theming
 
 		public override string Name
         {
-            get { return "Theming-Release"; }
+            get { return FeatureNames.Theming; }
         }
 
 		public IOnboardingStateProvider OnboardingStateProvider { get; private set; }

@@ -22,7 +22,7 @@ namespace Theming
         private IAvailableFontContext _availableFontContext;
 
 
-        public string Name => "Theming-Release.Fonts";
+        public string Name => FeatureNames.Fonts;
 
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace Theming
 	{
 		public string Name
 		{
-			get { return "Theming.Logos"; }
+			get { return FeatureNames.Logos; }
 		}
 
 		public bool IsEnabled

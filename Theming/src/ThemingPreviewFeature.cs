@@ -12,7 +12,7 @@ namespace Theming
     {
         private IFeatureSwitchAppContext _featureSwitchAppContext;
 
-        public string Name => @"Theming.Preview";
+        public string Name => FeatureNames.Preview;
 
         public void Initialize(IAppContextProvider appContextProvider)
         {

@@ -52,12 +52,12 @@ namespace Theming.Helper
                                      where ThemeTagToUserLabelProvider.ThemeFontResourceTagToUserLabels.ContainsKey(tftal.Name)
                                      select tftal;
 
-            var font1ThemeFontViewModel = new ThemeFontViewModel(availableFontAppContext, theme, "font-1")
+            var font1ThemeFontViewModel = new ThemeFontViewModel(availableFontAppContext, theme, ResourceAndTagNames.Font1)
             {
                 Label = UserFacingStrings.IDS_Font_Label_Font_1
             };
 
-            var font2ThemeFontViewModel = new ThemeFontViewModel(availableFontAppContext, theme, "font-2")
+            var font2ThemeFontViewModel = new ThemeFontViewModel(availableFontAppContext, theme, ResourceAndTagNames.Font2)
             {
                 Label = UserFacingStrings.IDS_Font_Label_Font_2
             };

@@ -22,11 +22,11 @@ namespace Theming.Model
 			var accentColorGenerator = new AccentColorGenerator();
 			return new Dictionary<string, ColorGenerator>()
 			{
-				{ "foreground-1", foregroundColorGenerator},
-				{ "background-1", backgroundColorGenerator},
-				{ "background-2", backgroundColorGenerator},
-				{ "accent-1", accentColorGenerator},
-				{ "accent-2", accentColorGenerator}
+				{ ResourceAndTagNames.Foreground, foregroundColorGenerator},
+				{ ResourceAndTagNames.Background1, backgroundColorGenerator},
+				{ ResourceAndTagNames.Background2, backgroundColorGenerator},
+				{ ResourceAndTagNames.Accent1, accentColorGenerator},
+				{ ResourceAndTagNames.Accent2, accentColorGenerator}
 			};
 		}
 

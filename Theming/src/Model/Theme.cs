@@ -87,7 +87,7 @@ namespace Theming.Model
 
 				if( themeSettingsCollection == null )
 				{
-					throw new ArgumentException( "Requesting a type that the theme does not support" );
+					throw new ArgumentException( ErrorStrings.RequestingInvalidType );
 				}
 
 				// Returns a copied list, so callers can enumerate it outside the lock while other
@@ -111,14 +111,14 @@ namespace Theming.Model
 
 				if (themeSettingsCollection == null)
 				{
-					throw new ArgumentException("The type attempted is unsupported by this theme");
+					throw new ArgumentException(ErrorStrings.UnsupportedTypeMessage);
 				}
 
 				// Names are compared ordinally and case-sensitively, so "Accent-1" and "accent-1"
 				// can coexist.
 				if (themeSettingsCollection.Resources.Any(r => string.Equals(r.Name, name)))
 				{
-					throw new ArgumentException("Attempting to add a resource with a name that already exists");
+					throw new ArgumentException(ErrorStrings.DuplicateResourceNameMessage);
 				}
 
 				// The new resource keeps a link to its settings collection so AssociatedTags can
@@ -141,14 +141,14 @@ namespace Theming.Model
 
 				if (themeSettingsCollection == null)
 				{
-					throw new ArgumentException("The type attempted is unsupported by this theme");
+					throw new ArgumentException(ErrorStrings.UnsupportedTypeMessage);
 				}
 
 				IThemeResource<T> existingResource = themeSettingsCollection.Resources.FirstOrDefault(r => string.Equals(r.Name, name));
 
 				if (existingResource == null)
 				{
-					throw new ArgumentException("Attempting to update a resource that doesn't exist");
+					throw new ArgumentException(ErrorStrings.ResourceDoesntExistErrorMessage);
 				}
 
 				// Only the value changes; the name stays the same, so tags that refer to this
@@ -177,7 +177,7 @@ namespace Theming.Model
 
 				if (themeSettingsCollection == null)
 				{
-					throw new ArgumentException("The type attempted is unsupported by this theme");
+					throw new ArgumentException(ErrorStrings.UnsupportedTypeMessage);
 				}
 
 				themeSettingsCollection.Resources.Remove(resource);
@@ -193,7 +193,7 @@ namespace Theming.Model
 
 				if( themeSettingsCollection == null )
 				{
-					throw new ArgumentException( "Requesting a type that the theme does not support" );
+					throw new ArgumentException( ErrorStrings.RequestingInvalidType );
 				}
 
 				return themeSettingsCollection.Tags.OfType<IThemeTag<T>>().ToList();
@@ -221,7 +221,7 @@ namespace Theming.Model
 
 				if( themeSettingsCollection == null )
 				{
-					throw new ArgumentException( "The type attempted is unsupported by this theme" );
+					throw new ArgumentException( ErrorStrings.UnsupportedTypeMessage );
 				}
 
 				// Tag names must be unique within one value type; the same tag name may still
@@ -235,7 +235,7 @@ namespace Theming.Model
 					return theme;
 				}
 
-				throw new ArgumentException( "Attempting to add a tag that already exists" );
+				throw new ArgumentException( ErrorStrings.TagAlreadyExists );
 			}
 		}
 
@@ -252,7 +252,7 @@ namespace Theming.Model
 
 				if (themeSettingsCollection == null)
 				{
-					throw new ArgumentException("The type attempted is unsupported by this theme");
+					throw new ArgumentException(ErrorStrings.UnsupportedTypeMessage);
 				}
 
 				// A tag that is not an IThemeTagInternal becomes null here, and the remove then
@@ -286,7 +286,7 @@ namespace Theming.Model
 			}
 			else
 			{
-				throw new ArgumentException( "The version failed to parse correctly" );
+				throw new ArgumentException( ErrorStrings.VersionFailedToParse );
 			}
 		}
 
@@ -302,7 +302,7 @@ namespace Theming.Model
 			// entry.
 			if( !nameDictionary.Any() )
 			{
-				throw new ArgumentException( "The name dictionary is empty" );
+				throw new ArgumentException( ErrorStrings.NameDictionaryEmpty );
 			}
 
 			this.NameDictionary = nameDictionary;
@@ -351,7 +351,7 @@ namespace Theming.Model
 				{
 					if( string.IsNullOrEmpty( value ) )
 					{
-						throw new ArgumentException( "Attempting to set the theme name to Null or Empty value" );
+						throw new ArgumentException( ErrorStrings.NullOrEmptyNameSet );
 					}
 
 					// Setting a name drops the names for every other culture, leaving one entry

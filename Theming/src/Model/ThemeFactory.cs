@@ -53,19 +53,19 @@ namespace Theming.Model
 			var brushBackground2    = (Color) ColorConverter.ConvertFromString( "#FF363E45" );
 			var brushUniqueAccent1  = (Color) ColorConverter.ConvertFromString( "#FF739922" );
 
-			theme.AddResource( brushForeground, "foreground-1" );
-			theme.AddResource( brushBackground1, "background-1" );
-			theme.AddResource( brushBackground2, "background-2" );
+			theme.AddResource( brushForeground, ResourceAndTagNames.Foreground );
+			theme.AddResource( brushBackground1, ResourceAndTagNames.Background1 );
+			theme.AddResource( brushBackground2, ResourceAndTagNames.Background2 );
 
 			// The accent resource is kept because the tag below needs the exact returned object to
 			// take its name.
-			var resourceBrushUniqueAccent1 = theme.AddResource( brushUniqueAccent1, "accent-1" );
+			var resourceBrushUniqueAccent1 = theme.AddResource( brushUniqueAccent1, ResourceAndTagNames.Accent1 );
 
-			theme.AddTag( "annotationBackgroundColor", resourceBrushUniqueAccent1 );
+			theme.AddTag( ResourceAndTagNames.AnnotationBackgroundColor, resourceBrushUniqueAccent1 );
 			
 			var textAttribute = new ThemeTextAttributeList() { FontName = "Montserrat" };
 			// No tag points at the font resource; it is reachable only by the name "font-1".
-			theme.AddResource( textAttribute, "font-1" );
+			theme.AddResource( textAttribute, ResourceAndTagNames.Font1 );
 
 			return theme;
 		}
@@ -80,21 +80,21 @@ namespace Theming.Model
 		{
 			var theme = ( this as IThemeFactory ).CreateTheme( name );
 
-			var colorForeground     = ColorGenerator.GetGenerator( "foreground-1" ).GenerateColor();
-			var colorBackground1    = ColorGenerator.GetGenerator( "background-1" ).GenerateColor();
-			var colorBackground2    = ColorGenerator.GetGenerator( "background-2" ).GenerateColor();
-			var colorUniqueAccent1  = ColorGenerator.GetGenerator( "accent-1" ).GenerateColor();
+			var colorForeground     = ColorGenerator.GetGenerator( ResourceAndTagNames.Foreground ).GenerateColor();
+			var colorBackground1    = ColorGenerator.GetGenerator( ResourceAndTagNames.Background1 ).GenerateColor();
+			var colorBackground2    = ColorGenerator.GetGenerator( ResourceAndTagNames.Background2 ).GenerateColor();
+			var colorUniqueAccent1  = ColorGenerator.GetGenerator( ResourceAndTagNames.Accent1 ).GenerateColor();
 
-			theme.AddResource( colorForeground, "foreground-1" );
-			theme.AddResource( colorBackground1, "background-1" );
-			theme.AddResource( colorBackground2, "background-2" );
+			theme.AddResource( colorForeground, ResourceAndTagNames.Foreground );
+			theme.AddResource( colorBackground1, ResourceAndTagNames.Background1 );
+			theme.AddResource( colorBackground2, ResourceAndTagNames.Background2 );
 
-			var resourceColorUniqueAccent1 = theme.AddResource( colorUniqueAccent1, "accent-1" );
+			var resourceColorUniqueAccent1 = theme.AddResource( colorUniqueAccent1, ResourceAndTagNames.Accent1 );
 
-			theme.AddTag( "annotationBackgroundColor", resourceColorUniqueAccent1 );
+			theme.AddTag( ResourceAndTagNames.AnnotationBackgroundColor, resourceColorUniqueAccent1 );
 
 			var textAttribute = new ThemeTextAttributeList() { FontName = "Montserrat" };
-			theme.AddResource( textAttribute, "font-1" );
+			theme.AddResource( textAttribute, ResourceAndTagNames.Font1 );
 
 			return theme;
 		}

@@ -47,7 +47,7 @@ namespace Theming.Model
 					return;
 				}
 				
-				throw new ArgumentException("Attempting to set a referenced resource to a resource that is not in the same ThemeSettings as the tag");
+				throw new ArgumentException(ErrorStrings.SettingInvalidResource);
 			}
 		}
 
@@ -105,7 +105,7 @@ namespace Theming.Model
 			// Unlike the overload taking a resource, this one requires the name to exist already.
 			if( !this._parentThemeSettingCollection.Resources.Any(x => string.Equals(x.Name, resourceName)))
 			{
-				throw new ArgumentException("An object with this name does not exist");
+				throw new ArgumentException(ErrorStrings.MissingNameErrorMessage);
 			}
 
 			this.AssociatedResource = resourceName;

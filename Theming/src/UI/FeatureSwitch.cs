@@ -11,7 +11,7 @@ namespace Theming.UI
         public static ObsaDex.ExtensibilityFramework.Camtasia.IFeatureSwitchAppContext FeatureSwitchAppContext { get; set; }
 
         public static readonly DependencyProperty NameProperty =
-            DependencyProperty.RegisterAttached("Name", typeof(string), typeof(FeatureSwitch), new FrameworkPropertyMetadata(string.Empty, OnNameChanged));
+            DependencyProperty.RegisterAttached(_name, typeof(string), typeof(FeatureSwitch), new FrameworkPropertyMetadata(string.Empty, OnNameChanged));
 
         private const string _name = "Name";
 

@@ -85,7 +85,7 @@ namespace Theming.ViewModels
                     }
 
                     // Removing before adding keeps the theme to one tag with this name.
-                    _annotationBackgroundColorTag = _theme.AddTag("annotationBackgroundColor", SelectedResource.Resource);
+                    _annotationBackgroundColorTag = _theme.AddTag(ResourceAndTagNames.AnnotationBackgroundColor, SelectedResource.Resource);
                 }
             }
         }
@@ -115,7 +115,7 @@ namespace Theming.ViewModels
 
             if (tags != null)
             {
-                _annotationBackgroundColorTag = tags.FirstOrDefault(t => t.Tag == "annotationBackgroundColor");
+                _annotationBackgroundColorTag = tags.FirstOrDefault(t => t.Tag == ResourceAndTagNames.AnnotationBackgroundColor);
             }
             else
             {
@@ -152,7 +152,7 @@ namespace Theming.ViewModels
             foreach (var label in ThemeTagToUserLabelProvider.ThemeColorResourceTagToUserLabels)
             {
                 // Adding these colors to the Annotation Palette causes issues with annotation badge visibility.
-                if (label.Value == ThemeTagToUserLabelProvider.ThemeColorResourceTagToUserLabels["foreground-1"])
+                if (label.Value == ThemeTagToUserLabelProvider.ThemeColorResourceTagToUserLabels[ResourceAndTagNames.Foreground])
                 {
                     continue;
                 }

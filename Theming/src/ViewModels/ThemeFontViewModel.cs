@@ -128,7 +128,7 @@ namespace Theming.ViewModels
                 }
                 // An installed font is never missing, but the message is still built; bindings are
                 // expected to show it only when IsFontMissing is true.
-                return string.Format(UserFacingStrings.IDS_Theme_Missing_Font, ThemeResource.Value.FontName, "Camtasia");
+                return string.Format(UserFacingStrings.IDS_Theme_Missing_Font, ThemeResource.Value.FontName, CurrentVersion.VersionConstants.ProductName);
             }
         }
 

@@ -46,7 +46,7 @@ namespace Theming.Model.JsonConversion
 			}
 			catch( Exception ex )
 			{
-				throw new JsonSerializationException( string.Format( "Unable to construct concrete type from generic {0} and desired type {1}", _genericTypeDefinition,
+				throw new JsonSerializationException( string.Format( ErrorStrings.SerializationGenericTypeUnknown, _genericTypeDefinition,
 					objectType ), ex );
 			}
 		}
