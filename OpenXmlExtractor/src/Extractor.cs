@@ -36,13 +36,13 @@ namespace OpenXmlExtractor
 				PresentationPart presentationPart = presentationDocument.PresentationPart;
 
 				// Get requested Slide
-				var CurrM = (from currSlideId in
+				var slideRelationshipIds = (from currSlideId in
 								(from s in presentationPart.Presentation.ChildElements.OfType<SlideIdList>().First().Cast<SlideId>()
-								 where s.Id == slideId select s).Cast<SlideId>()
+								 where s.Id == slideId select s)
 							 select currSlideId.RelationshipId);
 
 
-				var slidePart = CurrM.Count() >= 1 && (presentationPart.GetPartById(CurrM.First()) as SlidePart) != null ? presentationPart.GetPartById(CurrM.First()) as SlidePart : null;
+				var slidePart = slideRelationshipIds.Count() >= 1 && (presentationPart.GetPartById(slideRelationshipIds.First()) as SlidePart) != null ? presentationPart.GetPartById(slideRelationshipIds.First()) as SlidePart : null;
 
 				if (slidePart == null)
 					return 1; // slidePart = null
@@ -54,7 +54,7 @@ namespace OpenXmlExtractor
 					if (slide != null)
 					{
 						// Get requested picture (media)
-						var selectedShapes = from shape in slide.CommonSlideData.ShapeTree.ChildElements.OfType<Picture>().Cast<Picture>()
+						var selectedShapes = from shape in slide.CommonSlideData.ShapeTree.ChildElements.OfType<Picture>()
 											 where shape.NonVisualPictureProperties.NonVisualDrawingProperties.Id == shapeId select shape;
 
 						if (selectedShapes.Count() >= 1)
@@ -108,8 +108,8 @@ namespace OpenXmlExtractor
 				}
 
 				// Get media, write to desired location
-				var mediaDataPartsCollection = presentationDocument.DataParts.OfType<MediaDataPart>().Cast<MediaDataPart>().
-					Where(tempDP => tempDP.Uri.ToString() == mediaRelativePath);
+				var mediaDataPartsCollection = presentationDocument.DataParts.OfType<MediaDataPart>().
+					Where(dataPart => dataPart.Uri.ToString() == mediaRelativePath);
 
 				// Exactly one part must match the Uri; zero or several both return 6.
 				if (mediaDataPartsCollection.Count() == 1)
