@@ -52,8 +52,7 @@ namespace Theming.Model
 			var redValue = (byte)_random.Next(Minimum, Maximum);
 			var greenValue = (byte)_random.Next(Minimum, Maximum);
 			var blueValue = (byte)_random.Next(Minimum, Maximum);
-			var color = Color.FromRgb(redValue, greenValue, blueValue);
-			return color;
+			return Color.FromRgb(redValue, greenValue, blueValue);
 		}
 
 		private readonly Random _random = new Random();

@@ -21,8 +21,7 @@ namespace Theming.Model
         /// </summary>
         public static implicit operator MediaSource(string inputString)
         {
-            var newAssetSource = new MediaSource(inputString);
-            return newAssetSource;
+            return new MediaSource(inputString);
         }
 
         /// <summary>

@@ -230,9 +230,9 @@ namespace Theming.Model
 				{
 					// Only the resource's name is stored, so the tag follows whatever resource
 					// carries that name later.
-					ThemeTag<T> theme = new ThemeTag<T>( themeSettingsCollection, tag, resource as ThemeResource<T> );
-					themeSettingsCollection.Tags.Add( theme );
-					return theme;
+					ThemeTag<T> themeTag = new ThemeTag<T>( themeSettingsCollection, tag, resource as ThemeResource<T> );
+					themeSettingsCollection.Tags.Add( themeTag );
+					return themeTag;
 				}
 
 				throw new ArgumentException( ErrorStrings.TagAlreadyExists );

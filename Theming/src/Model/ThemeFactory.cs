@@ -16,7 +16,7 @@ namespace Theming.Model
 			var themeModelVersion = ThemeModelVersion.ModelVersion.ToString();
 			var themeId = Guid.NewGuid();
 
-			return ( this ).CreateTheme( themeId, themeModelVersion, name );
+			return CreateTheme( themeId, themeModelVersion, name );
 		}
 
 		internal ITheme CreateTheme( Guid id, string version, string name )
@@ -44,9 +44,8 @@ namespace Theming.Model
 		#region default themes
 		public ITheme CreateDefaultTheme()
 		{
-			// Going through the interface reaches the public overload, so a new id and version are
-			// created.
-			var theme = ( this as IThemeFactory ).CreateTheme( UserFacingStrings.IDS_Theme_DefaultName );
+			// The public overload creates a new id and version.
+			var theme = CreateTheme( UserFacingStrings.IDS_Theme_DefaultName );
 
 			var brushForeground     = (Color) ColorConverter.ConvertFromString( "#FFD8DEE3" );
 			var brushBackground1    = (Color) ColorConverter.ConvertFromString( "#FF23282F" );
@@ -78,7 +77,7 @@ namespace Theming.Model
 		/// </summary>
 		public ITheme CreateRandomTheme(string name)
 		{
-			var theme = ( this as IThemeFactory ).CreateTheme( name );
+			var theme = CreateTheme( name );
 
 			var colorForeground     = ColorGenerator.GetGenerator( ResourceAndTagNames.Foreground ).GenerateColor();
 			var colorBackground1    = ColorGenerator.GetGenerator( ResourceAndTagNames.Background1 ).GenerateColor();

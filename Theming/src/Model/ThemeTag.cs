@@ -37,13 +37,11 @@ namespace Theming.Model
 					return;
 				}
 
-				var valueResource = value;
-
 				// The match is by name only, so any resource that shares a name with one in this
 				// collection is accepted.
-				if(this._parentThemeSettingCollection.Resources.Any(x => x.Name == valueResource.Name))
+				if(this._parentThemeSettingCollection.Resources.Any(x => x.Name == value.Name))
 				{
-					this.AssociatedResource = valueResource.Name;
+					this.AssociatedResource = value.Name;
 					return;
 				}
 				
