@@ -91,8 +91,7 @@ namespace Theming
             AvailableFontContext = appContextProvider.GetContext<IAvailableFontContext>();
             var dialogAppContext = appContextProvider.GetContext<IDialogAppContext>();
             var analyticsAppContext = appContextProvider.GetContext<IAnalyticsAppContext>();
-            var themeFactory2 = new ThemeFactory();
-            ThemeManagerThemePickerViewModel = new ThemeManagerThemePickerViewModel(ActiveThemeViewModel, ThemeProvider, _editThemesCommand, dialogAppContext, this, analyticsAppContext, themeFactory2);
+            ThemeManagerThemePickerViewModel = new ThemeManagerThemePickerViewModel(ActiveThemeViewModel, ThemeProvider, _editThemesCommand, dialogAppContext, this, analyticsAppContext, new ThemeFactory());
             // Succeeds only because a theme was ensured above; with no themes First() would throw.
             ActiveThemeViewModel.ActiveTheme = ThemePickerViewModel.AvailableThemeMenuItems.First().Theme;
 
@@ -105,9 +104,9 @@ namespace Theming
 
 	        ThemeStateAppContext = appContextProvider.GetContext<IThemeStateAppContext>();
 	        var applyThemeAppContext = appContextProvider.GetContext<IApplyThemeAppContext>();
-	        var themeRepository = new JsonThemeSerializer();
+	        var themeSerializer = new JsonThemeSerializer();
 	        var visibilityResolver = new ShowThemePickerAlwaysVisibilityResolver();
-	        var pickerViewModel = new PropertiesPanelThemePickerViewModel(ActiveThemeViewModel, ThemeProvider, _editThemesCommand, applyThemeAppContext, ThemeStateAppContext, themeRepository, visibilityResolver);
+	        var pickerViewModel = new PropertiesPanelThemePickerViewModel(ActiveThemeViewModel, ThemeProvider, _editThemesCommand, applyThemeAppContext, ThemeStateAppContext, themeSerializer, visibilityResolver);
 	        _subFeatures.Add(new ThemingApplyThemeToCalloutFeature(pickerViewModel));
 
 			var quickPropertiesPickerViewModel = new PropertiesPanelThemePickerViewModel(ActiveThemeViewModel, ThemeProvider, _editThemesCommand, applyThemeAppContext, ThemeStateAppContext, new JsonThemeSerializer(), new QuickPropertiesThemePickerVisibilityResolver(appContextProvider.GetContext<IThemeStateAppContext>()));

@@ -66,7 +66,7 @@ namespace Theming.ViewModels
 			_activeThemeViewModel = activeThemeViewModel;
 			_onboardingStateProvider = onboardingStateProvider;
 			_themeManagerThemePickerViewModel = themeManagerThemePickerViewModel;
-			_themeManagerThemePickerViewModel.SelectedThemeHasChanged += _manageActiveThemeMenuViewModel_SelectedThemeHasChanged;
+			_themeManagerThemePickerViewModel.SelectedThemeHasChanged += _themeManagerThemePickerViewModel_SelectedThemeHasChanged;
 			// Reads SelectedItem.Theme, so the picker must already have a selected item when this
 			// view model is built.
 			_themeManagerSelectedTheme = _themeManagerThemePickerViewModel.SelectedItem.Theme;
@@ -81,7 +81,7 @@ namespace Theming.ViewModels
 			AnnotationBackgroundColorViewModel = new AnnotationBackgroundColorViewModel(_themeManagerThemePickerViewModel);
 		}
 
-		private void _manageActiveThemeMenuViewModel_SelectedThemeHasChanged(object sender, SelectedThemeEventArgs e)
+		private void _themeManagerThemePickerViewModel_SelectedThemeHasChanged(object sender, SelectedThemeEventArgs e)
 		{
 			_themeManagerSelectedTheme = e.Theme;
 			// A fresh Lazy is made for the newly selected theme, and the change notification makes
@@ -189,7 +189,7 @@ namespace Theming.ViewModels
 			if(disposing)
 			{
 				AnnotationBackgroundColorViewModel.Dispose();
-				_themeManagerThemePickerViewModel.SelectedThemeHasChanged -= _manageActiveThemeMenuViewModel_SelectedThemeHasChanged;
+				_themeManagerThemePickerViewModel.SelectedThemeHasChanged -= _themeManagerThemePickerViewModel_SelectedThemeHasChanged;
 				_themeProvider.ThemeListUpdated -= ThemeProvider_ThemeListUpdated;
 			}
 		}
