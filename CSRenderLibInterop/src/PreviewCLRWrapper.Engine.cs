@@ -140,9 +140,8 @@ namespace CSRenderLibInterop
 
 		private void ReceivedVideoFrameMessageHandler(Gdiplus.Bitmap* bitmap, long time)
 		{
-			var bmapsrc = MediaSourceHelper.GdiplusBitmapPtrToCSharpBitmap(bitmap);
 			// Overwrites the shared args object; a subscriber that keeps it sees later frames.
-			_receivedVideoFrameEventArgs.VideoFrame = bmapsrc;
+			_receivedVideoFrameEventArgs.VideoFrame = MediaSourceHelper.GdiplusBitmapPtrToCSharpBitmap(bitmap);
 			_receivedVideoFrameEventArgs.Time = time;
 
 			ReceivedVideoFrameMessage?.Invoke(this, _receivedVideoFrameEventArgs);

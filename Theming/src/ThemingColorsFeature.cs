@@ -53,11 +53,10 @@ namespace Theming
         /// </summary>
         private IFeatureModule[] InitializeModules()
         {
-            var modules = new IFeatureModule[]
+            return new IFeatureModule[]
             {
 				new ThemingColorPaletteModule(_editThemeCommand, _themeProvider, _themePickerViewModel, _activeTheme)
             };
-            return modules;
         }
 
         public void Initialize(IAppContextProvider appContextProvider)

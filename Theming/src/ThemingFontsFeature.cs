@@ -45,11 +45,10 @@ namespace Theming
 
         private IFeatureModule[] InitializeModules()
         {
-            var modules = new IFeatureModule[]
+            return new IFeatureModule[]
             {
 				new FontFamilyCollectionModule(_editThemesCommand, _themeProvider, _availableFontContext)
             };
-            return modules;
         }
 
         public void Initialize(IAppContextProvider appContextProvider)

@@ -26,8 +26,7 @@ namespace Theming.Helper
         {
             if (theme == null)
             {
-                IEnumerable<ThemeColorViewModel> emptyList = new List<ThemeColorViewModel>();
-                return emptyList;
+                return new List<ThemeColorViewModel>();
             }
 
             return CreateThemeColors(theme);

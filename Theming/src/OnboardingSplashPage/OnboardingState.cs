@@ -29,8 +29,7 @@ namespace Theming.OnboardingSplashPage
 			get
 			{
 				// A missing value reads as false, so onboarding counts as not shown until set.
-				var returnValue = _registry.GetValue(_pathToBaseKey, onboardingShownName, false);
-				return Convert.ToBoolean(returnValue);
+				return Convert.ToBoolean(_registry.GetValue(_pathToBaseKey, onboardingShownName, false));
 			}
 			// Writes a bool to the same key and value name that the getter reads.
 			set { _registry.SetValue(_pathToBaseKey, onboardingShownName, value); }

@@ -174,8 +174,7 @@ namespace Theming.PickerControl
             // Clearing and re-adding rebuilds every item, so old item instances are dropped on
             // each refresh.
             AvailableThemeMenuItems.Clear();
-            var availableThemeMenuItems = ThemeProvider.GetAll();
-            foreach (var at in availableThemeMenuItems)
+            foreach (var at in ThemeProvider.GetAll())
             {
                 AvailableThemeMenuItems.Add(new ThemeMenuItemViewModel
                 {

@@ -22,9 +22,8 @@ namespace Theming.UI
         {
             if (!_featureSwitchAppContext.IsFeatureEnabled(featureName))
             {
-                if (parent is ItemsControl)
+                if (parent is ItemsControl parentItemsControl)
                 {
-                    var parentItemsControl = (ItemsControl)parent;
                     // Inside an ItemsControl the item is taken out of Items, so it also leaves the
                     // control's item indexing.
                     parentItemsControl.Items.Remove(element);
@@ -34,9 +33,8 @@ namespace Theming.UI
                     // Collapsed takes no layout space, while the element stays in the panel.
                     element.Visibility = Visibility.Collapsed;
                 }
-                else if (parent is Decorator)
+                else if (parent is Decorator parentDecorator)
                 {
-                    var parentDecorator = (Decorator)parent;
                     parentDecorator.Child = null;
                 }
             }

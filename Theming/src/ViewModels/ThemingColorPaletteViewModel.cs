@@ -20,9 +20,7 @@ namespace Theming.ViewModels
             {
                 // A new collection is built on every get, so bindings re-read it after each
                 // notification and item identity is lost.
-                var colors = InitializeThemeColors().ToObservableCollection();
-
-                return colors;
+                return InitializeThemeColors().ToObservableCollection();
             }
         }
 
@@ -72,8 +70,7 @@ namespace Theming.ViewModels
         {
             var themeColorViewModelCollectionGenerator = ThemeColorViewModelCollectionGenerator.Instance;
             var themeColorViewModels = themeColorViewModelCollectionGenerator.Generate(_activeTheme.ActiveTheme);
-            var concreteThemeColors = themeColorViewModels.Where(tcvm => tcvm.HasColor);
-            return concreteThemeColors;
+            return themeColorViewModels.Where(tcvm => tcvm.HasColor);
         }
 
         private readonly IThemeProvider _themeProvider;
