@@ -1,7 +1,4 @@
-using System.CodeDom.Compiler;
 using System.Windows.Controls;
-using System.Windows.Markup;
-using ObsaDex.ExtensibilityFramework.Camtasia.AppContexts;
 
 
 namespace Theming.OnboardingSplashPage
